@@ -39,13 +39,13 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
         }
 
         /// <summary>
-        /// Reads, edits and rewrites the whole list. A profile with exactly the same name is
-        /// replaced and moves to the end.
+        /// Reads, edits and rewrites the whole list. A profile with the same name, ignoring case,
+        /// is replaced and moves to the end.
         /// </summary>
         public static void SaveExportProfile(ExportProfile profile, string exportName)
         {
             List<ExportProfile> profiles = LoadExportProfiles(exportName);
-            ExportProfile foundProf = profiles.Find(item => item.ProfileName == profile.ProfileName);
+            ExportProfile foundProf = profiles.Find(item => string.Compare(item.ProfileName, profile.ProfileName, true) == 0);
             if( foundProf != null)
                 profiles.Remove(foundProf);
             profiles.Add(profile);

@@ -9,12 +9,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Quaretix.InShop.BusinessLayer;
-using Quaretix.InShop.BusinessConfig;
 using Quaretix.InShop.Modules;
-using Quaretix.InShop.Designer.Codebooks;
 using Quaretix.InShop.DataExchange;
 using Quaretix.InShop.Designer.Modules.Exchange;
-using Quaretix.InShop.GUI.Components;
 
 namespace Quaretix.InShop.Designer.Modules.Exchange
 {
@@ -190,10 +187,10 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
                 {
                     case 0: retVal = ";"; break;
                     case 1: retVal = ","; break;
-                    // Index 2 maps to the two-space string. getColSeparatorComboIndex matches the
+                    // Index 2 maps to the tab character. getColSeparatorComboIndex matches the
                     // same literal, so both places must change together to round-trip through a
                     // profile.
-                    case 2: retVal = "  "; break;
+                    case 2: retVal = "\t"; break;
                 }
                 return retVal;
             }
@@ -227,7 +224,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
             {
                 case ";": retVal = 0; break;
                 case ",": retVal = 1; break;
-                case "  ": retVal = 2; break;
+                case "\t": retVal = 2; break;
             }
             return retVal;
         }
@@ -267,7 +264,6 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
             {
                 InitializeComponent();
 
-                gbFormatCSV.Enabled = (cbExportType.SelectedIndex == 1);
                 // Fires chbSelectLang_CheckedChanged, which enables cbLangs.
                 chbSelectLang.Checked = true;
 
@@ -444,7 +440,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
                 // exception is logged below.
                 this._data = (ExportData)ExchangeData;
                 #region load profiles
-                List<ExportProfile> profiles = ProfileHelper.LoadExportProfiles(this._data.ExchangeName);
+                List<ExportProfile> profiles = ProfileHelper.LoadExportProfiles(this._data.ExportName);
                 #region setup a load profiles
                 // Locked so that setting cbProfile.SelectedIndex below does not copy a profile
                 // over the Data just loaded. cbProfile_SelectedIndexChanged still updates
