@@ -44,7 +44,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			this.pbPicture.Dock = System.Windows.Forms.DockStyle.Left;
 			this.pbPicture.Location = new System.Drawing.Point(0, 0);
 			this.pbPicture.Name = "pbPicture";
-			this.pbPicture.Size = new System.Drawing.Size(120, 375);
+			this.pbPicture.Size = new System.Drawing.Size(120, 415);
 			this.pbPicture.TabIndex = 0;
 			this.pbPicture.TabStop = false;
 			this.pbPicture.Visible = false;
@@ -55,15 +55,15 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			this.pnlButtons.Controls.Add(this.btnNext);
 			this.pnlButtons.Controls.Add(this.btnCancel);
 			this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.pnlButtons.Location = new System.Drawing.Point(0, 375);
+			this.pnlButtons.Location = new System.Drawing.Point(0, 415);
 			this.pnlButtons.Name = "pnlButtons";
-			this.pnlButtons.Size = new System.Drawing.Size(554, 42);
+			this.pnlButtons.Size = new System.Drawing.Size(574, 42);
 			this.pnlButtons.TabIndex = 2;
 			// 
 			// btnBack
 			// 
 			this.btnBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnBack.Location = new System.Drawing.Point(287, 10);
+			this.btnBack.Location = new System.Drawing.Point(307, 10);
 			this.btnBack.Name = "btnBack";
 			this.btnBack.Size = new System.Drawing.Size(80, 23);
 			this.btnBack.TabIndex = 0;
@@ -74,7 +74,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			// btnNext
 			// 
 			this.btnNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnNext.Location = new System.Drawing.Point(373, 10);
+			this.btnNext.Location = new System.Drawing.Point(393, 10);
 			this.btnNext.Name = "btnNext";
 			this.btnNext.Size = new System.Drawing.Size(80, 23);
 			this.btnNext.TabIndex = 1;
@@ -85,7 +85,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			// btnCancel
 			// 
 			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnCancel.Location = new System.Drawing.Point(462, 10);
+			this.btnCancel.Location = new System.Drawing.Point(482, 10);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(80, 23);
 			this.btnCancel.TabIndex = 2;
@@ -99,7 +99,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			this.pnlPage.Location = new System.Drawing.Point(120, 0);
 			this.pnlPage.Name = "pnlPage";
 			this.pnlPage.Padding = new System.Windows.Forms.Padding(8);
-			this.pnlPage.Size = new System.Drawing.Size(434, 375);
+			this.pnlPage.Size = new System.Drawing.Size(454, 415);
 			this.pnlPage.TabIndex = 1;
 			// 
 			// WizzForm
@@ -108,7 +108,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(554, 417);
+			this.ClientSize = new System.Drawing.Size(574, 457);
 			this.Controls.Add(this.pnlPage);
 			this.Controls.Add(this.pbPicture);
 			this.Controls.Add(this.pnlButtons);
