@@ -10,21 +10,11 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 	/// Saved settings of an export under a name, with the stored filter chosen on the filter page
 	/// (its ID, 0 for none, and its value).
 	/// </summary>
-	public class ExportProfile
+	public class ExportProfile : ExportSettings
 	{
 		public ExportProfile(ExportData data)
 		{
-			this.ColumnLabelsEnabled = data.ColumnLabelsEnabled;
-			this.ColumnSeparator = data.ColumnSeparator;
-			this.OutputEncoding = data.OutputEncoding;
-			this.DestDir = data.DestDir;
-			this.ExportFile = data.ExportFile;
-			this.IdiomSeparator = data.IdiomSeparator;
-			this.SelectedLang = data.SelectedLang;
-			this.SelectedLangID = data.SelectedLangID;
-			this.WithFiles = data.WithFiles;
-			this.UseXsltTransform = data.UseXsltTransform;
-			this.XsltTemplate = data.XsltTemplate;
+			data.CopySettingsTo(this);
 			if (data.ExportFilter != null && data.ExportFilter.SelectedIDs == null)
 			{
 				this.FilterID = data.ExportFilter.ID;
@@ -57,17 +47,6 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 		}
 
 		public string ProfileName { get; set; }
-		public bool ColumnLabelsEnabled { get; set; }
-		public string ColumnSeparator { get; set; }
-		public Encoding OutputEncoding { get; set; }
-		public string DestDir { get; set; }
-		public EnumExchangeFile ExportFile { get; set; }
-		public string IdiomSeparator { get; set; }
-		public bool SelectedLang { get; set; }
-		public int SelectedLangID { get; set; }
-		public bool WithFiles { get; set; }
-		public bool UseXsltTransform { get; set; }
-		public string XsltTemplate { get; set; }
 		public int FilterID { get; set; }
 		public string FilterValue { get; set; }
 
@@ -100,17 +79,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 		/// </summary>
 		public void CopyTo(ExportData data)
 		{
-			data.ColumnLabelsEnabled = this.ColumnLabelsEnabled;
-			data.ColumnSeparator = this.ColumnSeparator;
-			data.OutputEncoding = this.OutputEncoding;
-			data.DestDir = this.DestDir;
-			data.ExportFile = this.ExportFile;
-			data.IdiomSeparator = this.IdiomSeparator;
-			data.SelectedLang = this.SelectedLang;
-			data.SelectedLangID = this.SelectedLangID;
-			data.WithFiles = this.WithFiles;
-			data.UseXsltTransform = this.UseXsltTransform;
-			data.XsltTemplate = this.XsltTemplate;
+			this.CopySettingsTo(data);
 			data.ExportFilter = null;
 			if (this.FilterID != 0)
 			{
