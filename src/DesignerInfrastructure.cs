@@ -28,6 +28,7 @@ namespace Quaretix.InShop.Designer
 			this.SQLConfig = this.BusinessCore.SQLConfig;
 			this.LanguageManager = new LanguageManager(Path.Combine(Path.Combine(config, "Config"), "texts.cs.xml"));
 			this.FormPlacementManager = new FormPlacementManager(Path.Combine(localUser, "FormPlacement.xml"));
+			this.sharedObjects[ObjectIdentifier.FilterManager] = new FilterManager(this);
 		}
 
 		public DesignerPaths DesignerPaths { get; private set; }

@@ -34,7 +34,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			if (result)
 				(this as IWizzardItem).FillData();
 
-			return true;
+			return result;
 		}
 
 		void IWizzardItem.LoadConfig(IExchangeData ExchangeData)

@@ -25,6 +25,8 @@ namespace Quaretix.InShop.UserFilters
 		public string Name { get; set; }
 		public List<string> Conditions { get; set; }
 		public object ExternalValue { get; set; }
+		/// <summary>The module whose filters list this one.</summary>
+		public Guid ModuleGuid { get; set; }
 		/// <summary>When set, only records with these IDs pass and the conditions are not used.</summary>
 		public int[] SelectedIDs { get; set; }
 
@@ -46,6 +48,7 @@ namespace Quaretix.InShop.UserFilters
 			filter.Conditions = new List<string>(this.Conditions);
 			filter.ExternalValue = this.ExternalValue;
 			filter.SelectedIDs = this.SelectedIDs;
+			filter.ModuleGuid = this.ModuleGuid;
 		}
 
 		/// <summary>
