@@ -78,7 +78,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
 			this.btnOK.TabIndex = 4;
 			this.btnOK.Text = "OK";
-			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// btnCancel
@@ -89,7 +88,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnCancel.Size = new System.Drawing.Size(75, 23);
 			this.btnCancel.TabIndex = 5;
 			this.btnCancel.Text = "Storno";
-			this.btnCancel.UseVisualStyleBackColor = true;
 			// 
 			// FilterEditDialog
 			// 

@@ -42,7 +42,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.lblHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
 			this.lblHeader.Location = new System.Drawing.Point(12, 9);
 			this.lblHeader.Name = "lblHeader";
-			this.lblHeader.Size = new System.Drawing.Size(0, 13);
 			this.lblHeader.TabIndex = 0;
 			// 
 			// lblDescription
@@ -50,7 +49,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.lblDescription.AutoSize = true;
 			this.lblDescription.Location = new System.Drawing.Point(12, 28);
 			this.lblDescription.Name = "lblDescription";
-			this.lblDescription.Size = new System.Drawing.Size(0, 13);
 			this.lblDescription.TabIndex = 1;
 			// 
 			// lblValue
@@ -58,7 +56,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.lblValue.AutoSize = true;
 			this.lblValue.Location = new System.Drawing.Point(12, 50);
 			this.lblValue.Name = "lblValue";
-			this.lblValue.Size = new System.Drawing.Size(0, 13);
 			this.lblValue.TabIndex = 2;
 			// 
 			// tbValue
@@ -76,7 +73,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
 			this.btnOK.TabIndex = 4;
 			this.btnOK.Text = "OK";
-			this.btnOK.UseVisualStyleBackColor = true;
 			// 
 			// btnCancel
 			// 
@@ -86,7 +82,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnCancel.Size = new System.Drawing.Size(75, 23);
 			this.btnCancel.TabIndex = 5;
 			this.btnCancel.Text = "Storno";
-			this.btnCancel.UseVisualStyleBackColor = true;
 			// 
 			// InputQuery
 			// 

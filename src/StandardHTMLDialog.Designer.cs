@@ -59,7 +59,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnYes.Size = new System.Drawing.Size(75, 23);
 			this.btnYes.TabIndex = 2;
 			this.btnYes.Text = "Ano";
-			this.btnYes.UseVisualStyleBackColor = true;
 			// 
 			// btnNo
 			// 
@@ -69,7 +68,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnNo.Size = new System.Drawing.Size(75, 23);
 			this.btnNo.TabIndex = 3;
 			this.btnNo.Text = "Ne";
-			this.btnNo.UseVisualStyleBackColor = true;
 			// 
 			// btnOK
 			// 
@@ -79,7 +77,6 @@ namespace Quaretix.InShop.Designer.GUI.Dialogs
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
 			this.btnOK.TabIndex = 4;
 			this.btnOK.Text = "OK";
-			this.btnOK.UseVisualStyleBackColor = true;
 			// 
 			// StandardHTMLDialog
 			// 
