@@ -50,7 +50,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			data.ModuleGuid = MODULE_GUID;
 			if (args.Length > 2)
 				data.SelectedIDs = new List<string>(args[2].Split(',')).ConvertAll(int.Parse);
-			return new WizzForm(data, new UserExport2());
+			return new WizzForm(data, new UserExport2(), new UserExportFilters());
 		}
 	}
 }
