@@ -130,7 +130,6 @@ namespace Quaretix.InShop.DataExchange
 			this.invoker = new Control();
 			this.invoker.Visible = false;
 			IntPtr handle = this.invoker.Handle;
-			this.cancelPending = false;
 			Thread thread = new Thread(this.run);
 			thread.IsBackground = true;
 			thread.Start();
@@ -180,6 +179,7 @@ namespace Quaretix.InShop.DataExchange
 			List<string[]> rows = new List<string[]>();
 			for (int i = 0; i < records.Count; i++)
 			{
+				// The progress waits for the UI thread, so a Cancel given before stops this record.
 				this.showProgress(i, records.Count);
 				if (this.cancelPending)
 				{
