@@ -42,16 +42,45 @@ namespace Exchange.Tests
 				if (started != null)
 					started(page);
 				wizard.Show();
-				DateTime end = DateTime.Now.AddSeconds(10);
-				while (page.Controls.OfType<ExportFinished>().Count() == 0 && DateTime.Now < end)
-				{
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
-				ExportFinished finished = page.Controls.OfType<ExportFinished>().Single();
+				ExportFinished finished = finishPage(wizard);
 				ListBox protocol = TestShop.Find<ListBox>(finished, "lbProtocol");
 				return string.Join("|", new[] { finished.Result }.Concat(protocol.Items.Cast<string>())) + "|" + ((Button)wizard.CancelButton).Text;
 			}
+		}
+
+		/// <summary>The finish page, once the run has ended (10 s at most).</summary>
+		private static ExportFinished finishPage(WizzForm wizard)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (wizard.Controls.Find("ExportFinished", true).Length == 0 && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return (ExportFinished)wizard.Controls.Find("ExportFinished", true).Single();
+		}
+
+		[Fact]
+		public void ExportWizardRunsToTheEnd()
+		{
+			string root = TestShop.Create();
+			string outDir = Directory.CreateDirectory(Path.Combine(root, "out")).FullName;
+			string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Schemas/Products.xml");
+			using (WizzForm wizard = Program.CreateWizard(new[] { "export", schema, "1,2" }))
+			{
+				wizard.Show();
+				UserExport2 options = TestShop.Find<UserExport2>(wizard, "UserExport2");
+				options.FileType = EnumExchangeFile.CSV;
+				options.DirName = outDir;
+				wizard.NextButton.PerformClick();
+				TestShop.Find<RadioButton>(wizard, "rbExportSelected").Checked = true;
+				wizard.NextButton.PerformClick();
+				Assert.Equal("Export byl ukončen.", finishPage(wizard).Result);
+				wizard.NextButton.PerformClick();
+				Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			}
+			Assert.Equal(new[] { "\"Code\";\"Name\";\"Price\";\"Image\"", "\"MYS-01\";\"Wireless mouse\";\"349.00\";\"mys.svg\"", "\"KLV-02\";\"Keyboard\";\"899.00\";\"klavesnice.svg\"" },
+				File.ReadAllLines(Path.Combine(outDir, "Product.csv")));
 		}
 
 		[Fact]
