@@ -358,7 +358,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
         {
             foreach (DropDownTreeNode item in node.Nodes)
             {
-                if (item.PatternNode.SetValue != NoneValue)
+                if (!new ItemObject(NoneValue).Equals(item.PatternNode.SetValue))
                     item.ForeColor = Color.Black;
             }
         }

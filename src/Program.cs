@@ -41,7 +41,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 		public static WizzForm CreateWizard(string[] args)
 		{
 			if (args[0] == "import")
-				return new WizzForm(new ImportData(), new PriceImportWizzItem());
+				return new WizzForm(new ImportData(), new ImportSchemaWizzItem(args[1]), new PriceImportWizzItem());
 
 			ExportData data = new ExportData();
 			data.ExportXmlSchema = new XmlDocument();

@@ -11,9 +11,10 @@ namespace Exchange.Tests
 		public void NextFillsSpecialCondsAndKeepsTheChoiceForTheNextStart()
 		{
 			string root = TestShop.Create();
-			using (WizzForm wizard = Program.CreateWizard(new[] { "import", "prices.xml" }))
+			using (WizzForm wizard = Program.CreateWizard(new[] { "import", ImportSchemaTests.SchemaPath }))
 			{
 				wizard.Show();
+				wizard.NextButton.PerformClick();
 				AVComboBox currencies = TestShop.Find<AVComboBox>(wizard, "cbCurrencies");
 				AVComboBox priceLists = TestShop.Find<AVComboBox>(wizard, "cbPriceLists");
 				Assert.Equal("CZK", ((Currency)currencies.SelectedItem).Code);
@@ -26,8 +27,10 @@ namespace Exchange.Tests
 			InstanceInfo.Infrastructure.SQLConfig.ApplyChanges();
 
 			TestShop.Open(root);
-			using (WizzForm wizard = Program.CreateWizard(new[] { "import", "prices.xml" }))
+			using (WizzForm wizard = Program.CreateWizard(new[] { "import", ImportSchemaTests.SchemaPath }))
 			{
+				wizard.Show();
+				wizard.NextButton.PerformClick();
 				Assert.Equal("EUR", ((Currency)TestShop.Find<AVComboBox>(wizard, "cbCurrencies").SelectedItem).Code);
 				Assert.Equal(1, ((PriceList)TestShop.Find<AVComboBox>(wizard, "cbPriceLists").SelectedItem).PrimaryKey);
 			}
