@@ -76,6 +76,9 @@ namespace Quaretix.InShop.Designer.GUI.Components
 		protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
 		{
 			base.OnNodeMouseClick(e);
+			// Clicks on the plus/minus sign only expand or collapse.
+			if (!e.Node.Bounds.Contains(e.Location))
+				return;
 			this.editedNode = (DropDownTreeNode)e.Node;
 			this.cbValues.Items.Clear();
 			this.cbValues.Items.AddRange(this.editedNode.PatternNode.AvailableValues.ToArray());
