@@ -15,7 +15,7 @@ namespace Exchange.Tests
 {
 	public class ExportTests
 	{
-		private static string[] products = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Schemas/Products.xml"));
+		private static string[] products = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas/Products.xml"));
 
 		/// <summary>Export settings over a new test shop, into its empty folder "out".</summary>
 		private static ExportData settings(EnumExchangeFile format, params string[] schema)
@@ -65,7 +65,7 @@ namespace Exchange.Tests
 		{
 			string root = TestShop.Create();
 			string outDir = Directory.CreateDirectory(Path.Combine(root, "out")).FullName;
-			string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Schemas/Products.xml");
+			string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas/Products.xml");
 			using (WizzForm wizard = Program.CreateWizard(new[] { "export", schema, "1,2" }))
 			{
 				wizard.Show();
