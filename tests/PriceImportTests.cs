@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Quaretix.InShop.BusinessLayer;
 using Quaretix.InShop.Designer.GUI.Components;
 using Quaretix.InShop.Designer.Modules.Exchange;
@@ -22,7 +23,7 @@ namespace Exchange.Tests
 				currencies.SelectedIndex = 1;
 				priceLists.SelectedIndex = 0;
 				wizard.NextButton.PerformClick();
-				Assert.Equal(System.Windows.Forms.DialogResult.OK, wizard.DialogResult);
+				Assert.Equal(DialogResult.OK, wizard.DialogResult);
 			}
 			InstanceInfo.Infrastructure.SQLConfig.ApplyChanges();
 
@@ -34,6 +35,39 @@ namespace Exchange.Tests
 				Assert.Equal("EUR", ((Currency)TestShop.Find<AVComboBox>(wizard, "cbCurrencies").SelectedItem).Code);
 				Assert.Equal(1, ((PriceList)TestShop.Find<AVComboBox>(wizard, "cbPriceLists").SelectedItem).PrimaryKey);
 			}
+		}
+
+		[Fact]
+		public void AKeptKeyThatNoLongerExistsLeavesTheDefault()
+		{
+			TestShop.Create();
+			InstanceInfo.Infrastructure.SQLConfig.WriteValue(InstanceInfo.GetSQLConfigModuleSectionName(), "PRICEIMPORT_CURRENCY", 99);
+			InstanceInfo.Infrastructure.SQLConfig.WriteValue(InstanceInfo.GetSQLConfigModuleSectionName(), "PRICEIMPORT_PRICELIST", 99);
+			ImportData data = new ImportData();
+			using (WizzForm wizard = new WizzForm(data, new PriceImportWizzItem()))
+			{
+				wizard.Show();
+				wizard.NextButton.PerformClick();
+			}
+			Assert.Equal(1, data.SpecialConds.CurrencyForPriceImport);
+			Assert.Equal(2, data.SpecialConds.PriceListForPriceImport);
+		}
+
+		[Theory]
+		[InlineData("cbCurrencies")]
+		[InlineData("cbPriceLists")]
+		public void AMissingChoiceIsRefused(string combo)
+		{
+			TestShop.Create();
+			ImportData data = new ImportData();
+			using (WizzForm wizard = new WizzForm(data, new PriceImportWizzItem()))
+			{
+				wizard.Show();
+				TestShop.Find<AVComboBox>(wizard, combo).SelectedIndex = -1;
+				wizard.NextButton.PerformClick();
+				Assert.Equal(DialogResult.None, wizard.DialogResult);
+			}
+			Assert.Null(data.SpecialConds);
 		}
 	}
 }
