@@ -158,7 +158,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
         /// </summary>
         /// <param name="schemaPath">Cesta ke schematu</param>
         /// <param name="fileName">Soubor do ktereho se schema ulozi</param>
-        /// <returns>XML schematu definovaneho uzivatelem</returns>
+        /// <returns>XML schematu definovaneho uzivatelem; null when the file could not be written</returns>
         public string SaveExternalSchema(string schemaPath, string fileName)
         {
             // Throws KeyNotFoundException if the tree was never filled for this schemaPath.
@@ -181,9 +181,10 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
             }
             catch (IOException)
             {
+                // Nothing was saved, which the caller is told by null.
+                return null;
             }
 
-            // Returned even when writing the file failed with an IOException.
             return importSchemaSetting.OuterXml;
         }
 

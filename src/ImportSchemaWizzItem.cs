@@ -1,6 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using Quaretix.InShop.Designer.GUI.Dialogs;
 
 namespace Quaretix.InShop.Designer.Modules.Exchange
 {
@@ -29,12 +30,16 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 
 		#region IWizzardItem Members
 		/// <summary>
-		/// Every choice is valid; the setting is saved on the way on.
+		/// Every choice is valid; the setting is saved on the way on, and a setting that cannot be
+		/// saved is shown and keeps the page.
 		/// </summary>
 		bool IWizzardItem.ValidateForm()
 		{
-			((IWizzardItem)this).FillData();
-			return true;
+			if (this.helper.SaveExternalSchema(this.schemaPath, this.settingFile) != null)
+				return true;
+			StandardHTMLDialog.Show(this.lHeader.Text, string.Format(InstanceInfo.Infrastructure.LanguageManager.GetString(this, "settingNotSaved"), this.settingFile),
+				MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return false;
 		}
 
 		/// <summary>

@@ -572,13 +572,13 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
         private void SetupFormByProfile(ExportProfile profile)
         {
             #region profile properties
+            // Changing the index to CSV (1) fires cbExportType_SelectedIndexChanged, whose
+            // SetCSVFormat sets quoting, separator and headers. Only values assigned after this
+            // line survive that, so it comes first.
+            this.FileType = profile.ExportFile;
             this.ColumnLabelsEnabled = profile.ColumnLabelsEnabled;
             this.ColumnSeparator = profile.ColumnSeparator;
             this.DirName = profile.DestDir;
-            // Changing the index to CSV (1) fires cbExportType_SelectedIndexChanged, whose
-            // SetCSVFormat sets quoting, separator and headers. Only values assigned after this
-            // line survive that.
-            this.FileType = profile.ExportFile;
             this.IdiomSeparator = profile.IdiomSeparator;
             this.chbSelectLang.Checked = profile.SelectedLang;
             // The language is restored only when the profile limits output to one language and

@@ -144,7 +144,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			{
 				case DataExchange.EnumFinishState.Cancel:
 					(this.ParentForm as WizzForm).BackButton.Enabled = false;
-					this.finishControl.Result = InstanceInfo.Infrastructure.LanguageManager.GetString(1727);
+					this.finishControl.Result = InstanceInfo.Infrastructure.LanguageManager.GetString(1728);
 					this.finishControl.ShowProtocol();
 					break;
 				case DataExchange.EnumFinishState.WriteFailed:

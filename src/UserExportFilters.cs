@@ -270,7 +270,14 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			{
 				Quaretix.InShop.Designer.FilterManager filterManager = (Quaretix.InShop.Designer.FilterManager)InstanceInfo.Infrastructure.GetObjectFromHashtable(DesignerInfrastructure.ObjectIdentifier.FilterManager);
 				Cursor.Current = Cursors.WaitCursor;
-				this.LoadFilters();
+				try
+				{
+					this.LoadFilters();
+				}
+				finally
+				{
+					Cursor.Current = Cursors.Default;
+				}
 				foreach (Quaretix.InShop.UserFilters.Filter filter in cbfilters.Items)
 				{
 					if (filter.ID == created.ID)

@@ -53,17 +53,20 @@ namespace Exchange.Tests
 			}
 		}
 
+		/// <summary>The second wizard starts on XML, so choosing the profile changes the format.</summary>
 		[Theory]
-		[InlineData(0, ";")]
-		[InlineData(1, ",")]
-		[InlineData(2, "\t")]
-		public void SeparatorAndEncodingSurviveAProfile(int separatorIndex, string separator)
+		[InlineData(EnumExchangeFile.TXT, 0, ";")]
+		[InlineData(EnumExchangeFile.TXT, 1, ",")]
+		[InlineData(EnumExchangeFile.TXT, 2, "\t")]
+		[InlineData(EnumExchangeFile.CSV, 1, ",")]
+		public void SeparatorHeadersAndEncodingSurviveAProfile(EnumExchangeFile format, int separatorIndex, string separator)
 		{
 			string root = TestShop.Create();
 			using (WizzForm wizard = openExport(root))
 			{
 				UserExport2 page = TestShop.Find<UserExport2>(wizard, "UserExport2");
-				page.FileType = EnumExchangeFile.TXT;
+				page.FileType = format;
+				page.ColumnLabelsEnabled = false;
 				TestShop.Find<ComboBox>(wizard, "cbColumnSeparator").SelectedIndex = separatorIndex;
 				TestShop.Find<ComboBox>(wizard, "cbOutputEncoding").SelectedIndex = 1;
 				wizard.NextButton.PerformClick();
@@ -77,6 +80,7 @@ namespace Exchange.Tests
 				Assert.Equal(separatorIndex, TestShop.Find<ComboBox>(wizard, "cbColumnSeparator").SelectedIndex);
 				Assert.Equal(1, TestShop.Find<ComboBox>(wizard, "cbOutputEncoding").SelectedIndex);
 				Assert.Equal(separator, page.Data.ColumnSeparator);
+				Assert.False(page.ColumnLabelsEnabled);
 				Assert.Equal(Encoding.UTF8.CodePage, page.Data.OutputEncoding.CodePage);
 			}
 		}

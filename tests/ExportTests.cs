@@ -172,7 +172,7 @@ namespace Exchange.Tests
 
 			string shown = run(data, page => Assert.True(page.CancelAction()));
 
-			Assert.Equal("Export byl ukončen.|Export byl přerušen uživatelem.|Storno", shown);
+			Assert.Equal("Export byl přerušen.|Export byl přerušen uživatelem.|Storno", shown);
 			Assert.Empty(Directory.GetFiles(data.DestDir));
 		}
 	}

@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Quaretix.InShop.BusinessLayer.BusinessConfig.Schemes;
 using Quaretix.InShop.Designer.GUI.Components;
+using Quaretix.InShop.Designer.GUI.Dialogs;
 using Quaretix.InShop.Designer.Modules.Exchange;
 using Xunit;
 
@@ -66,6 +68,33 @@ namespace Exchange.Tests
 				Assert.Equal(Color.Black, product.ForeColor);
 				Assert.Equal(Color.Black, product.Nodes[0].ForeColor);
 				Assert.Equal(Color.Gray, find(tree.Nodes, "import/Product/Stock").ForeColor);
+			}
+		}
+
+		[Fact]
+		public void ASettingThatCannotBeWrittenKeepsTheTreeShown()
+		{
+			string root = TestShop.Create();
+			using (WizzForm wizard = Program.CreateWizard(new[] { "import", SchemaPath }))
+			{
+				wizard.Show();
+				Directory.Delete(Path.Combine(root, "user"), true);
+				string shown = null;
+				Timer closer = new Timer { Interval = 50 };
+				closer.Tick += delegate
+				{
+					StandardHTMLDialog dialog = Application.OpenForms.OfType<StandardHTMLDialog>().FirstOrDefault();
+					if (dialog != null)
+					{
+						shown = TestShop.Find<Label>(dialog, "lblText").Text;
+						dialog.Close();
+					}
+				};
+				closer.Start();
+				wizard.NextButton.PerformClick();
+				closer.Dispose();
+				Assert.Equal("Nastavení přepisování se nepodařilo uložit do souboru " + Path.Combine(root, "user", "ImportSchemaSetting.xml") + ".", shown);
+				Assert.Same(wizard, TestShop.Find<DropDownTreeView>(wizard, "tvSchema").FindForm());
 			}
 		}
 
