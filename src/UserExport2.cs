@@ -616,7 +616,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
             return InstanceInfo.Infrastructure.LanguageManager.GetString(this, "Exchanges", key);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSelectXsltTemplate_Click(object sender, EventArgs e)
         {
             // Opens in the folder of the last chosen template, or in ExchangeClient under the
             // application root when none is stored.
@@ -942,7 +942,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
             this.btnSelectXsltTemplate.TabIndex = 5;
             this.btnSelectXsltTemplate.Text = "...";
             this.btnSelectXsltTemplate.UseVisualStyleBackColor = true;
-            this.btnSelectXsltTemplate.Click += new System.EventHandler(this.button1_Click);
+            this.btnSelectXsltTemplate.Click += new System.EventHandler(this.btnSelectXsltTemplate_Click);
             // 
             // tbXsltTemplate
             // 
