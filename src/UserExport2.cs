@@ -534,9 +534,9 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
         {
             try
             {
-                gbFormatCSV.Visible = (cbExportType.SelectedIndex == 2);
-                gbXml.Visible = (cbExportType.SelectedIndex == 0);
-                if (cbExportType.SelectedIndex == 1)
+                gbFormatCSV.Visible = (this.FileType == EnumExchangeFile.TXT);
+                gbXml.Visible = (this.FileType == EnumExchangeFile.XML);
+                if (this.FileType == EnumExchangeFile.CSV)
                     SetCSVFormat();
             }
             catch (Exception ex)
