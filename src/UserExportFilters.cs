@@ -268,7 +268,6 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			Quaretix.InShop.UserFilters.Filter created = Quaretix.InShop.Designer.FilterEditHelper.CreateFilter(InstanceInfo.Infrastructure, new System.Guid(this._data.ModuleGuid), index);
 			if (created != null)
 			{
-				Quaretix.InShop.Designer.FilterManager filterManager = (Quaretix.InShop.Designer.FilterManager)InstanceInfo.Infrastructure.GetObjectFromHashtable(DesignerInfrastructure.ObjectIdentifier.FilterManager);
 				Cursor.Current = Cursors.WaitCursor;
 				try
 				{
@@ -311,7 +310,7 @@ namespace Quaretix.InShop.Designer.Modules.Exchange
 			if (string.IsNullOrEmpty(defaultValue))
 				defaultValue = this.getText("newProfileName");
 
-			string Result = default(string);
+			string Result;
 			// The loop keeps asking until a save succeeds or the dialog is cancelled. Declining to
 			// overwrite reopens the dialog with the entered name.
 			while (InputQuery.Show(caption, caption, string.Empty, labelCaption, defaultValue, InstanceInfo.Infrastructure, out Result))
